@@ -33,9 +33,10 @@ public class Ufo_Control : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// While paused, touches are ignored, so the saucer stays still.
+		// While paused, touches and keys are ignored, so the saucer stays still.
 		if (!levelManager_Script.GamePaused) {
 			InputTouches ();
+			KeyBoard_Movement ();
 		}
 	}
 
