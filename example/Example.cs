@@ -90,7 +90,7 @@ public static class Example {
 	}
 
 	// "key NAME [N]", "touch X Y [N]", or the name of a button's method.
-	static void Command (string[] words) {
+	public static void Command (params string[] words) {
 		if (words[0] == "key") {
 			KeyCode key = Enum.Parse<KeyCode> (words[1]);
 			for (int i = Frames (words, 2); i > 0; i--) {

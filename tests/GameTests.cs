@@ -52,24 +52,6 @@ public class GameTests {
 		StandIn.Frame (noKeys);
 	}
 
-	// A finger at screen pixel (x, y) for the given frames, then lifted.
-	static void Touch (float x, float y, int frames) {
-		Touch touch = new Touch { position = new Vector2 (x, y), phase = TouchPhase.Began };
-		for (int i = 0; i < frames; i++) {
-			StandIn.Frame (noKeys, touch);
-			touch.phase = TouchPhase.Stationary;
-		}
-		touch.phase = TouchPhase.Ended;
-		StandIn.Frame (noKeys, touch);
-	}
-
-	static void Key (KeyCode key, int frames) {
-		for (int i = 0; i < frames; i++) {
-			StandIn.Frame (new[] { key });
-		}
-		StandIn.Frame (noKeys);
-	}
-
 	static void Near (Vector3 expected, Vector3 actual) {
 		Assert.True (Vector3.Distance (expected, actual) < 1e-3f, "expected " + expected + ", got " + actual);
 	}
@@ -176,16 +158,16 @@ public class GameTests {
 	public void TheJoystickMovesAndTurnsTheSaucerAndTheButtonsRaiseAndLowerIt () {
 		Play ();
 		Vector3 start = Ufo.position;
-		Touch (276, 288, 10);
+		Example.Command ("touch", "276", "288", "10");
 		Assert.True (Ufo.position.x > start.x + 3);
 		Assert.Equal (start.z, Ufo.position.z, 3);
 		Assert.InRange (Ufo.rotation.eulerAngles.y, 85f, 90.01f);
 		Near (GameObject.Find ("MoveFrame").transform.position, GameObject.Find ("MoveHandle").transform.position);
 		float height = Ufo.position.y;
-		Touch (918, 384, 5);
+		Example.Command ("touch", "918", "384", "5");
 		Assert.True (Ufo.position.y > height);
 		height = Ufo.position.y;
-		Touch (918, 192, 5);
+		Example.Command ("touch", "918", "192", "5");
 		Assert.True (Ufo.position.y < height);
 	}
 
@@ -194,9 +176,9 @@ public class GameTests {
 		Play ();
 		Ufo.rotation = Quaternion.Euler (0, 90, 0);
 		Vector3 start = Ufo.position;
-		Key (KeyCode.W, 5);
+		Example.Command ("key", "W", "5");
 		Near (start + new Vector3 (-2, 0, 0), Ufo.position);
-		Key (KeyCode.O, 5);
+		Example.Command ("key", "O", "5");
 		Near (start + new Vector3 (-2, 2, 0), Ufo.position);
 	}
 
@@ -204,13 +186,13 @@ public class GameTests {
 	public void EscapePausesResumeUndoesItAndBackReturnsToTheMainMenu () {
 		Play ();
 		LevelManager_Script level = Find<LevelManager_Script> ("LevelManager");
-		Key (KeyCode.Escape, 1);
+		Example.Command ("key", "Escape", "1");
 		Assert.True (level.GamePaused);
 		Assert.NotNull (GameObject.Find ("PauseMenu"));
 		Assert.Null (GameObject.Find ("PlayerJoystick"));
 		Vector3 start = Ufo.position;
-		Touch (276, 288, 5);
-		Key (KeyCode.W, 5);
+		Example.Command ("touch", "276", "288", "5");
+		Example.Command ("key", "W", "5");
 		Near (start, Ufo.position);
 		level.ResumeGame ();
 		Assert.False (level.GamePaused);
@@ -225,7 +207,7 @@ public class GameTests {
 	[Fact]
 	public void TheCameraFacesTheSaucer () {
 		Play ();
-		Key (KeyCode.O, 5);
+		Example.Command ("key", "O", "5");
 		Transform camera = GameObject.FindWithTag ("MainCamera").transform;
 		Near ((Ufo.position - camera.position).normalized, camera.rotation * Vector3.forward);
 	}
