@@ -26,9 +26,9 @@ public class UnityAds   : MonoBehaviour {
 			TypeSelect_Script tempScript = GameObject.Find("TypeSelect_Manager").GetComponent<TypeSelect_Script>();
 			switch(result) { 
 			case ShowResult.Finished: 
-					// Only a fully watched ad starts the level; skipped or failed ads leave the
-					// player on this screen.
-					tempScript.LoadGameScene ();
+					// Only a fully watched ad starts the level, and only once a model is chosen;
+					// skipped or failed ads leave the player on this screen.
+					tempScript.Goto_Scene ();
 				break;
 			case ShowResult.Skipped:
 				break;

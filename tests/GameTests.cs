@@ -115,8 +115,11 @@ public class GameTests {
 
 	[Fact]
 	public void OnlyAWatchedAdStartsTheLevel () {
-		TypeSelect ().Type04_Select ();
+		TypeSelect_Script types = TypeSelect ();
 		UnityAds ads = Find<UnityAds> ("UnityAds");
+		ads.ShowRewardedAd ();
+		Assert.Equal ("TypeSelect", Scene);
+		types.Type04_Select ();
 		Advertisement.ready = false;
 		ads.ShowRewardedAd ();
 		Assert.Equal ("TypeSelect", Scene);
