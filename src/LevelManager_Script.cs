@@ -45,7 +45,9 @@ public class LevelManager_Script : MonoBehaviour {
 
 	public void BackToMainMenu(){
 		// Clearing both choices forces the player to pick a map and model again.
-		GameObject.Find ("GameGod").GetComponent<GameGod_Script> ().ResetEverything ();
+		if (GameObject.Find ("GameGod") != null) {
+			GameObject.Find ("GameGod").GetComponent<GameGod_Script> ().ResetEverything ();
+		}
 		SceneManager.LoadScene ("MainMenu");
 	}
 	public void PauseGame(){
