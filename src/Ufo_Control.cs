@@ -78,7 +78,6 @@ public class Ufo_Control : MonoBehaviour {
 						Input.GetTouch(i).phase == TouchPhase.Stationary){
 
 						Vector2 pos = Input.GetTouch (i).position;
-						Vector2 framePos = moveFrame.transform.position;
 
 						// The handle is positioned in viewport units from 0 to 1, e.g. a touch at
 						// (540, 960) on a 1080x1920 screen gives (0.5, 0.5).
@@ -131,8 +130,6 @@ public class Ufo_Control : MonoBehaviour {
 	void LookAtCamera(){
 		Vector3 cam_Pos = cam.transform.position;
 		Vector3 ufo_Pos = transform.position;
-
-		float distance = Vector3.Distance (ufo_Pos, cam_Pos);
 
 
 		// Using the saucer's own height makes it turn only around y toward the camera, with no
